@@ -55,7 +55,7 @@ namespace UnityEngine
 		}
 
 		public void SendMessage(string methodName) {
-			foreach (var component in components.ToList()) component.Call(methodName);
+			foreach (var component in components) component.Call(methodName);
 		}
 	}
 
